@@ -135,7 +135,7 @@ namespace GenBLLayer
                 Utility.CreateSubDirectory(path_WinForm, true);
                 Utility.CreateSubDirectory(path_Admin_help, true);
 
-                SqlGenerator.CreateUserQueries(path, grantLoginName, path_SQL, createMultipleFiles);
+                SqlGenerator_Paging.CreateUserQueries(Utility.strNameDB, grantLoginName, path_SQL, createMultipleFiles);
                 SqlGenerator.CreateProcessSQL(grantLoginName, storedProcedurePrefix, path_SQL, createMultipleFiles, cutprefix);
 
                 #region "Process"

@@ -1,0 +1,68 @@
+using System.CodeDom.Compiler;
+using System.IO;
+using System.Linq;
+using Microsoft.CSharp;
+using Xunit;
+
+namespace GenBLLayer.Tests
+{
+    // App_Code, UserCode và trang ASP.NET sinh ra cho database Sample.
+    public class AppCodeTests
+    {
+        // Các file .cs sinh vào một thư mục (tên file bắt đầu bằng \folder\ như Generator ghép)
+        private static string[] Files(string dir, string folder)
+        {
+            string prefix = GenerateRun.PathOf(dir, folder, "");
+            return Directory.GetFiles(dir).Where(f => f.StartsWith(prefix) && f.EndsWith(".cs")).ToArray();
+        }
+
+        [Fact]
+        public void BothMode_WritesAppCodeUserCodeAndPage_ThatCompileWithTheBusinessClasses()
+        {
+            // Generator.cs chỉ gọi CsUserCode trong chế độ Both
+            string dir = GenerateRun.Run(Utility.KindGenerate.Both);
+
+            string accessDB = GenerateRun.Read(dir, "App_Code", "AccessDB.cs");
+            Assert.Contains("public SqlConnection get_Conn()", accessDB);
+            Assert.Contains("ConnectionStrings[\"SampleConnectionString\"]", accessDB);
+            Assert.Contains("public void setLog(string table, string message)", GenerateRun.Read(dir, "App_Code", "Log_DB.cs"));
+            foreach (string name in new[] { "LoaiTin", "TinTuc" })
+                Assert.Contains("public partial class Cls_" + name, GenerateRun.Read(dir, "UserCode", "Cls_" + name + ".cs"));
+
+            string aspx = GenerateRun.Read(dir, "ASPNET", "TinTuc.aspx");
+            Assert.Contains("<title>QUẢN LÝ TIN TỨC</title>", aspx);
+            Assert.Contains("DataKeyNames=\"Id\"", aspx);
+            Assert.Contains("<asp:BoundField DataField=\"TieuDe\" HeaderText=\"Tiêu đề\" />", aspx);
+            Assert.Contains("<tr><td>Ngày đăng</td><td><asp:TextBox ID=\"txtNgayDang\"", aspx);
+            Assert.Contains("<tr><td>Ẩn</td><td><asp:CheckBox ID=\"chkHidden\"", aspx);
+            Assert.DoesNotContain("ID=\"txtId\"", aspx);
+            string code = GenerateRun.Read(dir, "ASPNET", "TinTuc.aspx.cs");
+            Assert.Contains("gvData.DataSource = Cls_TinTuc.getDataTable_Hidden(false);", code);
+            Assert.Contains("obj.LoaiTin = int.Parse(txtLoaiTin.Text);", code);
+            Assert.Contains("obj.NgayDang = DateTime.Parse(txtNgayDang.Text);", code);
+            Assert.Contains("obj.Id_find = int.Parse(gvData.SelectedDataKey[\"Id\"].ToString());", code);
+            Assert.Contains("layDuLieu().doInsert();", code);
+            Assert.Contains("obj.doUpdate();", code);
+            Assert.Contains("obj.doDelete();", code);
+
+            // Business + UserCode + App_Code biên dịch cùng nhau: mọi AccessDB, MyLog, DBcommon mà Business gọi đều có
+            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Configuration.dll", "System.Xml.dll" });
+            parameters.GenerateInMemory = true;
+            string[] sources = Files(dir, "Business").Concat(Files(dir, "UserCode")).Concat(Files(dir, "App_Code")).ToArray();
+            Assert.Equal(2 + 2 + 2, sources.Length);
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(parameters, sources);
+            Assert.Equal("", string.Join("\n", results.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString())));
+        }
+
+        [Fact]
+        public void AccessKind_AppCodeGivesOleDbConnectionAndDBcommon()
+        {
+            string dir = GenerateRun.Run(Utility.KindGenerate.Class, kindData: Utility.KindData.MS_ACCESS);
+
+            Assert.Contains("public OleDbConnection get_Conn()", GenerateRun.Read(dir, "App_Code", "AccessDB.cs"));
+            string dbCommon = GenerateRun.Read(dir, "App_Code", "DBcommon.cs");
+            Assert.Contains("public static DataTable getDataTable(string sSQL)", dbCommon);
+            Assert.Contains("new OleDbDataAdapter(sSQL, con).Fill(dt);", dbCommon);
+        }
+    }
+}
