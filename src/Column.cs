@@ -5,73 +5,15 @@ namespace GenBLLayer
     /// </summary>
     internal sealed class Column
     {
-        private string name;
-        private string type;
-        private string length;
-        private string precision;
-        private string scale;
-        private string programmaticAlias;
-        private bool isIdentity;
-        private bool isRowGuidCol;
-        private bool isComputed;
-
-        public Column()
-        {
-        }
-
-        public string Name
-        {
-            get { return name; }
-            set { name = value; }
-        }
-
+        public string Name { get; set; }
         // Kiểu dữ liệu SQL Server (int, nvarchar, datetime...)
-        public string Type
-        {
-            get { return type; }
-            set { type = value; }
-        }
-
-        public string Length
-        {
-            get { return length; }
-            set { length = value; }
-        }
-
-        public string Precision
-        {
-            get { return precision; }
-            set { precision = value; }
-        }
-
-        public string Scale
-        {
-            get { return scale; }
-            set { scale = value; }
-        }
-
-        public string ProgrammaticAlias
-        {
-            get { return programmaticAlias; }
-            set { programmaticAlias = value; }
-        }
-
-        public bool IsIdentity
-        {
-            get { return isIdentity; }
-            set { isIdentity = value; }
-        }
-
-        public bool IsRowGuidCol
-        {
-            get { return isRowGuidCol; }
-            set { isRowGuidCol = value; }
-        }
-
-        public bool IsComputed
-        {
-            get { return isComputed; }
-            set { isComputed = value; }
-        }
+        public string Type { get; set; }
+        public string Length { get; set; }
+        public string Precision { get; set; }
+        public string Scale { get; set; }
+        public string ProgrammaticAlias { get; set; }
+        public bool IsIdentity { get; set; }
+        public bool IsRowGuidCol { get; set; }
+        public bool IsComputed { get; set; }
     }
 }

@@ -16,14 +16,7 @@ namespace GenBLLayer
             string title = bVN.getTVN("DANH SÁCH", name);
             using (StreamWriter sw = new StreamWriter(path + name + ".htm"))
             {
-                sw.WriteLine("<!DOCTYPE html>");
-                sw.WriteLine("<html>");
-                sw.WriteLine("<head>");
-                sw.WriteLine("    <meta charset=\"utf-8\" />");
-                sw.WriteLine("    <title>" + title + "</title>");
-                sw.WriteLine("</head>");
-                sw.WriteLine("<body>");
-                sw.WriteLine("    <h2>" + title + "</h2>");
+                CsGenHTML.CreatHead(sw, title, "");
                 sw.WriteLine("    <table border=\"1\">");
                 sw.WriteLine("        <tr>");
                 foreach (Column colum in table.Columns)

@@ -16,21 +16,28 @@ namespace GenBLLayer
             CreatForm(table, path + name + ".htm", name, bVN.getTVN("THÊM MỚI", name), true);
         }
 
+        // Đầu trang HTML: tiêu đề, script (nếu có), mở body
+        internal static void CreatHead(StreamWriter sw, string title, string script)
+        {
+            sw.WriteLine("<!DOCTYPE html>");
+            sw.WriteLine("<html>");
+            sw.WriteLine("<head>");
+            sw.WriteLine("    <meta charset=\"utf-8\" />");
+            sw.WriteLine("    <title>" + title + "</title>");
+            if (script != "")
+                sw.WriteLine("    <script type=\"text/javascript\" src=\"" + script + "\"></script>");
+            sw.WriteLine("</head>");
+            sw.WriteLine("<body>");
+            sw.WriteLine("    <h2>" + title + "</h2>");
+        }
+
         // Trang form nhập: mỗi cột (trừ cột tự tăng) một ô nhập, nút Lưu gọi script của bảng.
         // withHidden = false: bỏ cột Hidden (form của khách, CsGenHTML_AJAX)
         internal static void CreatForm(Table table, string fileName, string name, string title, bool withHidden)
         {
             using (StreamWriter sw = new StreamWriter(fileName))
             {
-                sw.WriteLine("<!DOCTYPE html>");
-                sw.WriteLine("<html>");
-                sw.WriteLine("<head>");
-                sw.WriteLine("    <meta charset=\"utf-8\" />");
-                sw.WriteLine("    <title>" + title + "</title>");
-                sw.WriteLine("    <script type=\"text/javascript\" src=\"../JAVASCRIPT/" + name + ".js\"></script>");
-                sw.WriteLine("</head>");
-                sw.WriteLine("<body>");
-                sw.WriteLine("    <h2>" + title + "</h2>");
+                CreatHead(sw, title, "../JAVASCRIPT/" + name + ".js");
                 sw.WriteLine("    <table>");
                 foreach (Column colum in table.Columns)
                 {

@@ -7,47 +7,20 @@ namespace GenBLLayer
     /// </summary>
     internal sealed class Table
     {
-        private string name;
-        private string programmaticAlias;
-        private ArrayList columns;
-        private ArrayList primaryKeys;
-        private Hashtable foreignKeys;
-
         public Table()
         {
-            columns = new ArrayList();
-            primaryKeys = new ArrayList();
-            foreignKeys = new Hashtable();
+            Columns = new ArrayList();
+            PrimaryKeys = new ArrayList();
+            ForeignKeys = new Hashtable();
         }
 
-        public string Name
-        {
-            get { return name; }
-            set { name = value; }
-        }
-
-        public string ProgrammaticAlias
-        {
-            get { return programmaticAlias; }
-            set { programmaticAlias = value; }
-        }
-
+        public string Name { get; set; }
+        public string ProgrammaticAlias { get; set; }
         // Các cột theo thứ tự trong bảng
-        public ArrayList Columns
-        {
-            get { return columns; }
-        }
-
+        public ArrayList Columns { get; private set; }
         // Các cột khóa chính (cùng đối tượng Column trong Columns)
-        public ArrayList PrimaryKeys
-        {
-            get { return primaryKeys; }
-        }
-
+        public ArrayList PrimaryKeys { get; private set; }
         // Tên khóa ngoại -> ArrayList các Column
-        public Hashtable ForeignKeys
-        {
-            get { return foreignKeys; }
-        }
+        public Hashtable ForeignKeys { get; private set; }
     }
 }
