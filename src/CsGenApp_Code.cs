@@ -3,7 +3,7 @@ using System.IO;
 namespace GenBLLayer
 {
     /// <summary>
-    /// Sinh vào App_Code các lớp mà các Class Business gọi: AccessDB, MyLog.Log_DB và (Access) DBcommon.
+    /// Sinh vào App_Code các lớp mà các Class Business gọi: (SQL Server) AccessDB, MyLog.Log_DB và (Access) DBcommon.
     /// </summary>
     internal sealed class CsGenApp_Code
     {
@@ -14,10 +14,14 @@ namespace GenBLLayer
 
         internal static void CreatAPPCode(string targetNamespace, string path)
         {
-            StreamWriter streamWriter = new StreamWriter(path + "AccessDB.cs");
-            CreatCl_AccessDB(targetNamespace, streamWriter);
-            streamWriter.Flush();
-            streamWriter.Close();
+            // Access: Business và DBcommon lấy kết nối từ Library.AccessDB của SYSTEM
+            if (Utility.kindData == Utility.KindData.MS_SQLServer)
+            {
+                StreamWriter streamWriter = new StreamWriter(path + "AccessDB.cs");
+                CreatCl_AccessDB(targetNamespace, streamWriter);
+                streamWriter.Flush();
+                streamWriter.Close();
+            }
             StreamWriter streamWriter2 = new StreamWriter(path + "Log_DB.cs");
             CreatCl_Log_DB(streamWriter2);
             streamWriter2.Flush();
@@ -34,15 +38,8 @@ namespace GenBLLayer
         // Lớp AccessDB: get_Conn() trả về kết nối mới (chưa mở) theo chuỗi kết nối trong Web.config
         private static void CreatCl_AccessDB(string targetNamespace, StreamWriter streamWriter)
         {
-            string connType = "SqlConnection";
-            if (Utility.kindData == Utility.KindData.MS_ACCESS)
-                connType = "OleDbConnection";
-
             streamWriter.WriteLine("using System.Configuration;");
-            if (Utility.kindData == Utility.KindData.MS_SQLServer)
-                streamWriter.WriteLine("using System.Data.SqlClient;");
-            else if (Utility.kindData == Utility.KindData.MS_ACCESS)
-                streamWriter.WriteLine("using System.Data.OleDb;");
+            streamWriter.WriteLine("using System.Data.SqlClient;");
             streamWriter.WriteLine("namespace " + targetNamespace);
             streamWriter.WriteLine("{");
             streamWriter.WriteLine("    public class AccessDB");
@@ -53,9 +50,9 @@ namespace GenBLLayer
             streamWriter.WriteLine("        /// <summary>");
             streamWriter.WriteLine("        /// Tạo kết nối mới (chưa mở) theo chuỗi kết nối " + Utility.strNameDB + "ConnectionString trong Web.config.");
             streamWriter.WriteLine("        /// </summary>");
-            streamWriter.WriteLine("        public " + connType + " get_Conn()");
+            streamWriter.WriteLine("        public SqlConnection get_Conn()");
             streamWriter.WriteLine("        {");
-            streamWriter.WriteLine("            return new " + connType + "(ConfigurationManager.ConnectionStrings[\"" + Utility.strNameDB + "ConnectionString\"].ConnectionString);");
+            streamWriter.WriteLine("            return new SqlConnection(ConfigurationManager.ConnectionStrings[\"" + Utility.strNameDB + "ConnectionString\"].ConnectionString);");
             streamWriter.WriteLine("        }");
             streamWriter.WriteLine("    }");
             streamWriter.WriteLine("}");
@@ -98,7 +95,7 @@ namespace GenBLLayer
             streamWriter.WriteLine("        public static DataTable getDataTable(string sSQL)");
             streamWriter.WriteLine("        {");
             streamWriter.WriteLine("            DataTable dt = new DataTable();");
-            streamWriter.WriteLine("            using (OleDbConnection con = new AccessDB().get_Conn())");
+            streamWriter.WriteLine("            using (OleDbConnection con = new Library.AccessDB().get_Conn())");
             streamWriter.WriteLine("            {");
             streamWriter.WriteLine("                new OleDbDataAdapter(sSQL, con).Fill(dt);");
             streamWriter.WriteLine("            }");

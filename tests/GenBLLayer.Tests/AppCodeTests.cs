@@ -16,6 +16,16 @@ namespace GenBLLayer.Tests
             return Directory.GetFiles(dir).Where(f => f.StartsWith(prefix) && f.EndsWith(".cs")).ToArray();
         }
 
+        // Biên dịch cùng nhau mọi file .cs sinh vào các thư mục đã cho; trả về số file và các lỗi
+        private static string CompileErrors(string dir, params string[] folders)
+        {
+            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Configuration.dll", "System.Xml.dll", "System.Drawing.dll", "System.Windows.Forms.dll" });
+            parameters.GenerateInMemory = true;
+            string[] sources = folders.SelectMany(folder => Files(dir, folder)).ToArray();
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(parameters, sources);
+            return sources.Length + " files\n" + string.Join("\n", results.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString()));
+        }
+
         [Fact]
         public void BothMode_WritesAppCodeUserCodeAndPage_ThatCompileWithTheBusinessClasses()
         {
@@ -45,24 +55,19 @@ namespace GenBLLayer.Tests
             Assert.Contains("obj.doUpdate();", code);
             Assert.Contains("obj.doDelete();", code);
 
-            // Business + UserCode + App_Code biên dịch cùng nhau: mọi AccessDB, MyLog, DBcommon mà Business gọi đều có
-            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Configuration.dll", "System.Xml.dll" });
-            parameters.GenerateInMemory = true;
-            string[] sources = Files(dir, "Business").Concat(Files(dir, "UserCode")).Concat(Files(dir, "App_Code")).ToArray();
-            Assert.Equal(2 + 2 + 2, sources.Length);
-            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(parameters, sources);
-            Assert.Equal("", string.Join("\n", results.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString())));
+            // Mọi file .cs sinh ra biên dịch cùng nhau: mọi AccessDB, MyLog, DBcommon mà Business gọi đều có
+            Assert.Equal((2 + 2 + 2 + 3 + 2 + 2) + " files\n", CompileErrors(dir, "Business", "UserCode", "App_Code", "SYSTEM", "WinForm", "DesktopController"));
         }
 
         [Fact]
-        public void AccessKind_AppCodeGivesOleDbConnectionAndDBcommon()
+        public void AccessKind_BusinessAppCodeAndSystemCompileTogether()
         {
             string dir = GenerateRun.Run(Utility.KindGenerate.Class, kindData: Utility.KindData.MS_ACCESS);
 
-            Assert.Contains("public OleDbConnection get_Conn()", GenerateRun.Read(dir, "App_Code", "AccessDB.cs"));
-            string dbCommon = GenerateRun.Read(dir, "App_Code", "DBcommon.cs");
-            Assert.Contains("public static DataTable getDataTable(string sSQL)", dbCommon);
-            Assert.Contains("new OleDbDataAdapter(sSQL, con).Fill(dt);", dbCommon);
+            // Business và DBcommon lấy kết nối từ Library.AccessDB của SYSTEM, App_Code không có AccessDB riêng
+            Assert.Contains("public OleDbConnection get_Conn()", GenerateRun.Read(dir, "SYSTEM", "AccessDB.cs"));
+            Assert.False(File.Exists(GenerateRun.PathOf(dir, "App_Code", "AccessDB.cs")));
+            Assert.Equal((2 + 2 + 3) + " files\n", CompileErrors(dir, "Business", "App_Code", "SYSTEM"));
         }
     }
 }
