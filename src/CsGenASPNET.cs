@@ -136,6 +136,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("        }");
                 streamWriter.WriteLine("        protected void btnLuu_Click(object sender, EventArgs e)");
                 streamWriter.WriteLine("        {");
+                streamWriter.WriteLine("            if (gvData.SelectedDataKey == null) return; // chưa chọn dòng nào");
                 streamWriter.WriteLine("            " + clsName + " obj = layDuLieu();");
                 streamWriter.WriteLine("            layKhoa(obj);");
                 streamWriter.WriteLine("            obj.doUpdate();");
@@ -143,6 +144,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("        }");
                 streamWriter.WriteLine("        protected void btnXoa_Click(object sender, EventArgs e)");
                 streamWriter.WriteLine("        {");
+                streamWriter.WriteLine("            if (gvData.SelectedDataKey == null) return; // chưa chọn dòng nào");
                 streamWriter.WriteLine("            " + clsName + " obj = new " + clsName + "();");
                 streamWriter.WriteLine("            layKhoa(obj);");
                 streamWriter.WriteLine("            obj.doDelete();");

@@ -7,6 +7,7 @@ namespace GenBLLayer
     class CsGenerator
     {
         public static int _CutPrefix, i;
+        private static string _ClassName;
         private CsGenerator()
         {
         }
@@ -15,6 +16,7 @@ namespace GenBLLayer
             _CutPrefix = cutPrefix;
             String name = table.ProgrammaticAlias.Substring(_CutPrefix);
             string fileName = "Cls_" + name;
+            _ClassName = fileName;
             StreamWriter streamWriter = new StreamWriter(path + fileName + ".cs");
 
             streamWriter.WriteLine("//----------------------------------------------------------------");
@@ -32,15 +34,22 @@ namespace GenBLLayer
             streamWriter.WriteLine("using System.Text;");
             streamWriter.WriteLine("namespace " + targetNamespace + " {");
             streamWriter.WriteLine("\tpublic partial class " + fileName + "\n\t{");
-            CreatPro(table, streamWriter);
-            streamWriter.Flush();
-            streamWriter.Close();
+            try
+            {
+                CreatPro(table, streamWriter);
+                streamWriter.Flush();
+            }
+            finally
+            {
+                streamWriter.Close();
+            }
         }
         internal static void CreatBLCalss(Table table, string targetNamespace, string path, int cutPrefix)
         {
             _CutPrefix = cutPrefix;
             String name = Utility.FormatPascal(table.ProgrammaticAlias).Substring(_CutPrefix);
             string fileName = "Cls_" + name;
+            _ClassName = fileName;
             StreamWriter streamWriter = new StreamWriter(path + fileName + ".cs");
 
             streamWriter.WriteLine("//-----------------------------------------------------");
@@ -61,6 +70,10 @@ namespace GenBLLayer
                 "using Microsoft.Practices.EnterpriseLibrary.Common;\n" +
                 "using Microsoft.Practices.EnterpriseLibrary.Configuration;\n" +
                 "using Microsoft.Practices.EnterpriseLibrary.Data;");
+            if (Utility.kindData == Utility.KindData.MS_SQLServer)
+                streamWriter.WriteLine("using System.Data.SqlClient;");
+            else if (Utility.kindData == Utility.KindData.MS_ACCESS)
+                streamWriter.WriteLine("using System.Data.OleDb;");
 
             streamWriter.WriteLine();
             streamWriter.WriteLine("using " + targetNamespace + ";");
@@ -68,9 +81,15 @@ namespace GenBLLayer
 
             streamWriter.WriteLine("namespace " + targetNamespace + " {");
             streamWriter.WriteLine("\tpublic partial class " + fileName + "\n\t{");
-            CreatPro(table, streamWriter);
-            streamWriter.Flush();
-            streamWriter.Close();
+            try
+            {
+                CreatPro(table, streamWriter);
+                streamWriter.Flush();
+            }
+            finally
+            {
+                streamWriter.Close();
+            }
         }
 
         /* Tạo các hàm trong BisinessLayer ( viết theo các khuân mẫu sẵn)
@@ -104,7 +123,7 @@ namespace GenBLLayer
                 int i = 0;
 
                 streamWriter.Write("\t\t//Tham số cho Procudure\n");
-                string strInsert = "protected const string st_" + Name + "_Insert =\"INSERT INTO " + Name + " VALUES(";
+                string strInsert = "protected const string st_" + Name + "_Insert =\"INSERT INTO " + table.Name + " VALUES(";
                 foreach (Column colum in table.Columns)
                 {
                     if (!colum.IsIdentity && !colum.IsRowGuidCol)
@@ -135,9 +154,10 @@ namespace GenBLLayer
                 }
                 strUpdate = strUpdate.TrimEnd(',');
                 strUpdate += " WHERE ";
+                i = 0;
                 foreach (Column colum in table.PrimaryKeys)
                 {
-                    strUpdate = strUpdate + colum.Name + "=@" + colum.Name;
+                    strUpdate = strUpdate + PrVar.f_SpacePara(i++, " AND ") + colum.Name + "=@" + colum.Name;
                 }
                 strUpdate += "\";\n";
                 streamWriter.Write("\t\t" + strUpdate);
@@ -146,18 +166,18 @@ namespace GenBLLayer
                 string strDelete = "protected const string st_" + Name + "_Delete =\"DELETE * FROM " + table.Name + " WHERE ";
                 foreach (Column colum in table.PrimaryKeys)
                 {
-                    strDelete = strDelete + colum.Name + "=@" + colum.Name;
+                    strDelete = strDelete + PrVar.f_SpacePara(i++, " AND ") + colum.Name + "=@" + colum.Name;
                 }
                 strDelete += "\";\n";
                 streamWriter.Write("\t\t" + strDelete);
 
-                streamWriter.Write("\t\tprotected const string st_" + Name + "_SelectAll = \"SELECT * FROM " + Name + "\";\n");
+                streamWriter.Write("\t\tprotected const string st_" + Name + "_SelectAll = \"SELECT * FROM " + table.Name + "\";\n");
 
                 i = 0;
                 string strSelectByID = "protected const string st_" + Name + "_SelectByID =\"SELECT * FROM " + table.Name + " WHERE ";
                 foreach (Column colum in table.PrimaryKeys)
                 {
-                    strSelectByID = strSelectByID + colum.Name + "=@" + colum.Name;
+                    strSelectByID = strSelectByID + PrVar.f_SpacePara(i++, " AND ") + colum.Name + "=@" + colum.Name;
                 }
                 strSelectByID += "\";\n";
                 streamWriter.Write("\t\t" + strSelectByID);
@@ -209,7 +229,7 @@ namespace GenBLLayer
             streamWriter.Write("\t\t/// <summary>\n");
             streamWriter.Write("\t\t/// Hàm khởi tạo không có tham số.\n");
             streamWriter.Write("\t\t/// </summary>\n");
-            streamWriter.Write("\t\tpublic Cls_" + Name + "()\n\t\t{\n");
+            streamWriter.Write("\t\tpublic " + _ClassName + "()\n\t\t{\n");
             //========Không làm gì cả
             streamWriter.WriteLine("\t\t}\n");
             /* Tạo hàm tạo  có tham số
@@ -217,7 +237,7 @@ namespace GenBLLayer
             streamWriter.Write("\t\t/// <summary>\n");
             streamWriter.Write("\t\t/// Hàm khởi tạo có  tham số.\n");
             streamWriter.Write("\t\t/// </summary>\n");
-            streamWriter.Write("\t\tpublic Cls_" + Name + "(");
+            streamWriter.Write("\t\tpublic " + _ClassName + "(");
             i = 0;
             foreach (Column colum in table.Columns)
             {
@@ -407,7 +427,7 @@ namespace GenBLLayer
                 {
                     if (table.PrimaryKeys.Contains(colum))
                     {
-                        streamWriter.WriteLine("                sqlComm.Parameters.Add(\"@" + colum.Name + "\", SqlDbType." + Utility.GetDBTypeCol(colum) + ").Value = key_" + PrVar.r_NameKey + ";");
+                        streamWriter.WriteLine("                sqlComm.Parameters.Add(\"@" + colum.Name + "\", SqlDbType." + Utility.GetDBTypeCol(colum) + ").Value = key_" + colum.Name + ";");
                     }
                 }
                 //===========
@@ -670,13 +690,17 @@ namespace GenBLLayer
                             streamWriter.WriteLine("\t\t/// <returns></returns>");
                             streamWriter.WriteLine("\t\tpublic static int getMaxSTT_" + column.Name + "(string " + column.Name + ")");
                             streamWriter.WriteLine("\t\t{");
+                            if (PrVar.r_IsHaveFiel_ViTriRec)
+                                streamWriter.WriteLine("\t\t    string sSQL = \"SELECT Max(ViTriRec) From tb" + Name + " where " + column.Name + "=@" + column.Name + "\";");
+                            else if (PrVar.r_HaveColumnSTT)
+                                streamWriter.WriteLine("\t\t    string sSQL = \"SELECT Max(STT) From tb" + Name + " where " + column.Name + "=@" + column.Name + "\";");
+                            streamWriter.WriteLine("\t\t    SqlConnection con = new AccessDB().get_Conn();");
+                            streamWriter.WriteLine("\t\t    SqlCommand sqlComm = new SqlCommand(sSQL, con);");
                             streamWriter.WriteLine("\t\t\ttry");
                             streamWriter.WriteLine("\t\t\t{");
-                            if (PrVar.r_IsHaveFiel_ViTriRec)
-                                streamWriter.WriteLine("\t\t        string sSQL = \"SELECT Max(ViTriRec) From tb" + Name + " where " + column.Name + "=" + PrVar.f_GetDauNhay(column) + "\" + " + column.Name + "+\"" + PrVar.f_GetDauNhay(column) + "\";");
-                            if (PrVar.r_HaveColumnSTT)
-                                streamWriter.WriteLine("\t\t        string sSQL = \"SELECT Max(STT) From tb" + Name + " where " + column.Name + "=" + PrVar.f_GetDauNhay(column) + "\" + " + column.Name + "+\"" + PrVar.f_GetDauNhay(column) + "\";");
-                            streamWriter.WriteLine("\t\t        string stt = getDataTable_SQL_pro(sSQL).Rows[0][0].ToString();");
+                            streamWriter.WriteLine("\t\t        sqlComm.Parameters.Add(\"@" + column.Name + "\", SqlDbType." + Utility.GetDBTypeCol(column) + ").Value = " + PrVar.f_ConvertVar(column, "", "") + ";");
+                            streamWriter.WriteLine("\t\t        con.Open();");
+                            streamWriter.WriteLine("\t\t        string stt = sqlComm.ExecuteScalar().ToString();");
                             streamWriter.WriteLine("\t\t\t\tif (stt.Trim() == \"\") return 0; else return int.Parse( stt );");
                             streamWriter.WriteLine("\t\t\t}");
                             streamWriter.WriteLine("\t\t\tcatch (SqlException ex)");
@@ -684,6 +708,11 @@ namespace GenBLLayer
                             streamWriter.WriteLine("\t\t        new MyLog.Log_DB().setLog(TABLE_NAME, ex.Message);");
                             streamWriter.WriteLine("\t\t        throw ex;");
                             streamWriter.WriteLine("\t\t\t}");
+                            streamWriter.WriteLine("\t\t    finally");
+                            streamWriter.WriteLine("\t\t    {");
+                            streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
+                            streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
+                            streamWriter.WriteLine("\t\t    }");
                             streamWriter.WriteLine("\t\t}\n");
                         }
                     }
@@ -702,16 +731,25 @@ namespace GenBLLayer
                             streamWriter.WriteLine("\t\t/// <returns></returns>");
                             streamWriter.WriteLine("\t\tpublic static string getMaxSTT_" + column.Name + "(string " + column.Name + ")");
                             streamWriter.WriteLine("\t\t{");
-                            streamWriter.WriteLine("\t\t    string sSQL = \"SELECT Max(ViTriRec)+1 From tb" + Name + " where " + column.Name + "=" + PrVar.f_GetDauNhay(column) + "\" + " + column.Name + "+\"" + PrVar.f_GetDauNhay(column) + "\";");
+                            streamWriter.WriteLine("\t\t    string sSQL = \"SELECT Max(" + (PrVar.r_IsHaveFiel_ViTriRec ? "ViTriRec" : "STT") + ")+1 From tb" + Name + " where " + column.Name + "=@" + column.Name + "\";");
+                            streamWriter.WriteLine("\t\t    OleDbConnection _con = new Library.AccessDB().get_Conn();");
+                            streamWriter.WriteLine("\t\t    OleDbCommand _sqlComm = new OleDbCommand(sSQL, _con);");
                             streamWriter.WriteLine("\t\t\ttry");
                             streamWriter.WriteLine("\t\t\t{");
-                            streamWriter.WriteLine("\t\t\t    string stt =  DBcommon.getDataTable(sSQL).Rows[0][0].ToString();");
+                            streamWriter.WriteLine("\t\t\t    _sqlComm.Parameters.Add(\"@" + column.Name + "\", OleDbType." + Utility.GetDBTypeCol_Ole(column) + ").Value = " + PrVar.f_ConvertVar(column, "", "") + ";");
+                            streamWriter.WriteLine("\t\t\t    _con.Open();");
+                            streamWriter.WriteLine("\t\t\t    string stt = _sqlComm.ExecuteScalar().ToString();");
                             streamWriter.WriteLine("\t\t\t\tif (stt.Trim() == \"\") return \"1\"; else return stt;");
                             streamWriter.WriteLine("\t\t\t}");
                             streamWriter.WriteLine("\t\t\tcatch (OleDbException ex)");
                             streamWriter.WriteLine("\t\t\t{");
                             streamWriter.WriteLine("\t\t        throw ex;");
                             streamWriter.WriteLine("\t\t\t}");
+                            streamWriter.WriteLine("            finally");
+                            streamWriter.WriteLine("            {");
+                            streamWriter.WriteLine("                if (_con != null) _con.Close();");
+                            streamWriter.WriteLine("                if (_sqlComm != null) _sqlComm.Dispose();");
+                            streamWriter.WriteLine("            }");
                             streamWriter.WriteLine("\t\t}\n");
                         }
                     }
@@ -944,7 +982,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t\t}");
                 streamWriter.WriteLine("\t\t\tcatch (OleDbException ex)");
                 streamWriter.WriteLine("\t\t\t{");
-                streamWriter.WriteLine("\t\t\t\treturn null;");
+                streamWriter.WriteLine("\t\t\t\tthrow ex;");
                 streamWriter.WriteLine("\t\t\t}");
                 streamWriter.WriteLine("            finally");
                 streamWriter.WriteLine("            {");
@@ -1108,7 +1146,7 @@ namespace GenBLLayer
                     streamWriter.WriteLine("\t\tpublic static DataTable getDataTable_My(" + PrVar.f_NameKey("key_", "", true) + ")");
                     streamWriter.WriteLine("\t\t{");
                     streamWriter.WriteLine("\t\t    //");
-                    streamWriter.WriteLine("\t\t\tstring sSQL = \"SELECT * FROM " + table.Name + " WHERE " + PrVar.f_WherePara("AND", "") + "\";");
+                    streamWriter.WriteLine("\t\t\tstring sSQL = \"SELECT * FROM " + table.Name + " WHERE " + PrVar.f_WherePara(" AND ", "") + "\";");
                     streamWriter.WriteLine("\t\t    OleDbConnection _con = new Library.AccessDB().get_Conn();");
                     streamWriter.WriteLine("\t\t    OleDbCommand _sqlComm = new OleDbCommand(sSQL, _con);");
                     streamWriter.WriteLine("\t\t    //");
@@ -1147,7 +1185,7 @@ namespace GenBLLayer
                         streamWriter.WriteLine("\t\t/// </summary>");
                         streamWriter.WriteLine("\t\tpublic static int getMaxSTT()");
                         streamWriter.WriteLine("\t\t{");
-                        if (PrVar.r_HaveColumnSTT) streamWriter.WriteLine("\t\t\t    string sSQL = \"SELECT Max(STT) FROM tb" + Name + "\";");
+                        if (PrVar.r_HaveColumnSTT && !PrVar.r_IsHaveFiel_ViTriRec) streamWriter.WriteLine("\t\t\t    string sSQL = \"SELECT Max(STT) FROM tb" + Name + "\";");
                         if (PrVar.r_IsHaveFiel_ViTriRec) streamWriter.WriteLine("\t\t\t    string sSQL = \"SELECT Max(ViTriRec) FROM tb" + Name + "\";");
                         streamWriter.WriteLine("\t\t    SqlConnection con = new AccessDB().get_Conn();");
                         streamWriter.WriteLine("\t\t    SqlCommand sqlComm = new SqlCommand(sSQL,con);");
@@ -1181,7 +1219,7 @@ namespace GenBLLayer
                         streamWriter.WriteLine("\t\t/// </summary>");
                         streamWriter.WriteLine("\t\tpublic static int getMaxSTT()");
                         streamWriter.WriteLine("\t\t{");
-                        streamWriter.WriteLine("\t\t    string sSQL = \"SELECT Max(STT) FROM tb" + Name + "\";");
+                        streamWriter.WriteLine("\t\t    string sSQL = \"SELECT Max(" + (PrVar.r_IsHaveFiel_ViTriRec ? "ViTriRec" : "STT") + ") FROM tb" + Name + "\";");
                         streamWriter.WriteLine("\t\t    OleDbConnection _con = new Library.AccessDB().get_Conn();");
                         streamWriter.WriteLine("\t\t    OleDbCommand _sqlComm = new OleDbCommand(sSQL, _con);");
                         streamWriter.WriteLine("\t\t    try");
@@ -1243,7 +1281,7 @@ namespace GenBLLayer
                     }
                 }
                 //7===Cong them phan get DataTableBy
-                if (table.ForeignKeys.Count > 1)
+                if (table.ForeignKeys.Count > 1 && Utility.kindData == Utility.KindData.MS_SQLServer)
                 {
                     string nameForeigKey = string.Empty, arrPara = string.Empty, tempStr = string.Empty;
                     i = 0;
@@ -1487,7 +1525,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t\t}");
                 streamWriter.WriteLine("\t\t    finally");
                 streamWriter.WriteLine("\t\t    {");
-                streamWriter.WriteLine("\t\t        if (sqlComm != null) con.Dispose();");
+                streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
                 streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
                 streamWriter.WriteLine("\t\t    }");
                 streamWriter.WriteLine("\t\t}");
@@ -1548,7 +1586,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t\t}");
                 streamWriter.WriteLine("\t\t    finally");
                 streamWriter.WriteLine("\t\t    {");
-                streamWriter.WriteLine("\t\t        if (sqlComm != null) con.Dispose();");
+                streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
                 streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
                 streamWriter.WriteLine("\t\t    }");
                 streamWriter.WriteLine("\t\t}");
@@ -1689,7 +1727,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t\t}");
                 streamWriter.WriteLine("\t\t    finally");
                 streamWriter.WriteLine("\t\t    {");
-                streamWriter.WriteLine("\t\t        if (sqlComm != null) con.Dispose();");
+                streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
                 streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
                 streamWriter.WriteLine("\t\t    }");
                 streamWriter.WriteLine("\t\t}");
@@ -1754,7 +1792,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t\t}");
                 streamWriter.WriteLine("\t\t    finally");
                 streamWriter.WriteLine("\t\t    {");
-                streamWriter.WriteLine("\t\t        if (sqlComm != null) con.Dispose();");
+                streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
                 streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
                 streamWriter.WriteLine("\t\t    }");
                 streamWriter.WriteLine("\t\t}");
@@ -1866,7 +1904,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t    }");
                 streamWriter.WriteLine("\t\t    finally");
                 streamWriter.WriteLine("\t\t    {");
-                streamWriter.WriteLine("\t\t        if (sqlComm != null) con.Dispose();");
+                streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
                 streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
                 streamWriter.WriteLine("\t\t    }");
                 streamWriter.WriteLine("\t\t}");
@@ -1928,7 +1966,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t\t}");
                 streamWriter.WriteLine("\t\t    finally");
                 streamWriter.WriteLine("\t\t    {");
-                streamWriter.WriteLine("\t\t        if (sqlComm != null) con.Dispose();");
+                streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
                 streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
                 streamWriter.WriteLine("\t\t    }");
                 streamWriter.WriteLine("\t\t}");
@@ -2038,7 +2076,7 @@ namespace GenBLLayer
                     streamWriter.Write("\t\t    }\n");
                     streamWriter.WriteLine("\t\t    finally");
                     streamWriter.WriteLine("\t\t    {");
-                    streamWriter.WriteLine("\t\t        if (sqlComm != null) con.Dispose();");
+                    streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
                     streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
                     streamWriter.WriteLine("\t\t    }");
                     streamWriter.Write("\t\t}\n");
@@ -2056,13 +2094,13 @@ namespace GenBLLayer
                     {
                         streamWriter.WriteLine("\t\t\t    sSQL = \"UPDATE " + table.Name + " SET \" +");
                         streamWriter.WriteLine("\t\t\t            \"[" + columSet + "] = @" + columSet + " \" + ");
-                        streamWriter.WriteLine("\t\t\t            \"WHERE " + PrVar.f_WherePara(",", "_find") + "\";");
+                        streamWriter.WriteLine("\t\t\t            \"WHERE " + PrVar.f_WherePara(" AND ", "_find") + "\";");
                     }
                     else
                     {
                         streamWriter.WriteLine("\t\t\t    sSQL = \"UPDATE " + table.Name + " SET \" +");
                         streamWriter.WriteLine("\t\t\t            \"[" + columSet + "] = @" + columSet + " \" + ");
-                        streamWriter.WriteLine("\t\t\t            \"WHERE " + PrVar.f_WherePara(",", "_find") + "\";");
+                        streamWriter.WriteLine("\t\t\t            \"WHERE " + PrVar.f_WherePara(" AND ", "_find") + "\";");
                     }
                     streamWriter.WriteLine("            OleDbConnection _con = new Library.AccessDB().get_Conn();");
                     streamWriter.WriteLine("            OleDbCommand _sqlComm = new OleDbCommand(sSQL, _con);");
@@ -2129,7 +2167,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t\t}");
                 streamWriter.WriteLine("\t\t    finally");
                 streamWriter.WriteLine("\t\t    {");
-                streamWriter.WriteLine("\t\t        if (sqlComm != null) con.Dispose();");
+                streamWriter.WriteLine("\t\t        if (sqlComm != null) sqlComm.Dispose();");
                 streamWriter.WriteLine("\t\t        if (con != null) con.Close();");
                 streamWriter.WriteLine("\t\t    }");
                 streamWriter.WriteLine("\t\t}\n");
@@ -2174,9 +2212,9 @@ namespace GenBLLayer
             streamWriter.WriteLine("\t\t/// Conver sang Object.");
             streamWriter.WriteLine("\t\t/// </summary>");
             streamWriter.WriteLine("\t\t/// <returns></returns>");
-            streamWriter.WriteLine("\t\tpublic static Cls_" + Name + " converDataRow_To_Object(DataRow dr)");
+            streamWriter.WriteLine("\t\tpublic static " + _ClassName + " converDataRow_To_Object(DataRow dr)");
             streamWriter.WriteLine("\t\t{");
-            streamWriter.WriteLine("\t\t\tCls_" + Name + " _Object = new Cls_" + Name + "();");
+            streamWriter.WriteLine("\t\t\t" + _ClassName + " _Object = new " + _ClassName + "();");
             foreach (Column colum in table.Columns)
             {
                 if (colum.Type.ToLower() == "ntext")
@@ -2206,7 +2244,7 @@ namespace GenBLLayer
             streamWriter.WriteLine("\t\t/// </summary>");
             streamWriter.WriteLine("\t\t/// <param name=\"ID\">ID</param>");
             streamWriter.WriteLine("\t\t/// <returns></returns>");
-            streamWriter.WriteLine("\t\tpublic static Cls_" + Name + " getOject_Key(" + PrVar.f_NameKey("key_", "", true) + ")");
+            streamWriter.WriteLine("\t\tpublic static " + _ClassName + " getOject_Key(" + PrVar.f_NameKey("key_", "", true) + ")");
             streamWriter.WriteLine("\t\t{");
             streamWriter.WriteLine("\t\t    DataTable dt = getDataTable_My(" + PrVar.f_NameKey("key_", "", false) + ");");
             streamWriter.WriteLine("\t\t    //==========================");
@@ -2221,11 +2259,11 @@ namespace GenBLLayer
             streamWriter.WriteLine("\t\t/// Get Array object class.");
             streamWriter.WriteLine("\t\t/// </summary>");
             streamWriter.WriteLine("\t\t/// <returns></returns>");
-            streamWriter.WriteLine("\t\tpublic static Cls_" + Name + "[] getArrayObject(DataTable dt)");
+            streamWriter.WriteLine("\t\tpublic static " + _ClassName + "[] getArrayObject(DataTable dt)");
             streamWriter.WriteLine("\t\t{");
             streamWriter.WriteLine("\t\t    if (dt.Rows.Count == 0) return null;");
             streamWriter.WriteLine("\t\t    //");
-            streamWriter.WriteLine("\t\t    Cls_" + Name + "[] arr = new Cls_" + Name + "[dt.Rows.Count];");
+            streamWriter.WriteLine("\t\t    " + _ClassName + "[] arr = new " + _ClassName + "[dt.Rows.Count];");
             streamWriter.WriteLine("\t\t    int i = 0;");
             streamWriter.WriteLine("\t\t    foreach (DataRow dr in dt.Rows)");
             streamWriter.WriteLine("\t\t    {");
@@ -2241,7 +2279,7 @@ namespace GenBLLayer
             streamWriter.WriteLine("\t\t/// Get Array object class.");
             streamWriter.WriteLine("\t\t/// </summary>");
             streamWriter.WriteLine("\t\t/// <returns></returns>");
-            streamWriter.WriteLine("\t\tpublic static Cls_" + Name + "[] getArrayObject()");
+            streamWriter.WriteLine("\t\tpublic static " + _ClassName + "[] getArrayObject()");
             streamWriter.WriteLine("\t\t{");
             streamWriter.WriteLine("\t\t    return getArrayObject( getDataTable_My() );");
             streamWriter.WriteLine("\t\t}\n");
@@ -2307,7 +2345,7 @@ namespace GenBLLayer
                     streamWriter.WriteLine("\t\t\t\tsort_" + PrVar.arrForeign[0] + " = dr[fn_" + PrVar.arrForeign[0] + "].ToString();");
                     streamWriter.WriteLine("\t\t\t\tif (!sort_" + PrVar.arrForeign[0] + ".Equals(sort_" + PrVar.arrForeign[0] + "_old)) stt = 1;");
                     streamWriter.WriteLine("\t\t\t\telse stt++;");
-                    streamWriter.WriteLine("\t\t\t\tCls_" + tableGet + " cl" + tableGet + " = new Cls_" + tableGet + "();");
+                    streamWriter.WriteLine("\t\t\t\t" + _ClassName + " cl" + tableGet + " = new " + _ClassName + "();");
                     Column colum = PrVar.getColumn_With_Name(PrVar.arrPrimaryKey[0].ToString());
                     streamWriter.WriteLine("\t\t\t\tcl" + tableGet + "." + PrVar.arrPrimaryKey[0] + "_find = " + PrVar.f_ConvertVar(colum, "dr[fn_", "].ToString()") + ";");
                     streamWriter.WriteLine("\t\t\t\tcl" + tableGet + ".ViTriRec = stt;");

@@ -1,6 +1,8 @@
 using System.CodeDom.Compiler;
+using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Microsoft.CSharp;
 using Xunit;
 
@@ -54,9 +56,59 @@ namespace GenBLLayer.Tests
             Assert.Contains("layDuLieu().doInsert();", code);
             Assert.Contains("obj.doUpdate();", code);
             Assert.Contains("obj.doDelete();", code);
+            // Lưu, Xóa khi chưa chọn dòng: không làm gì
+            Assert.Equal(2, Regex.Matches(code, @"\{\s+if \(gvData.SelectedDataKey == null\) return;").Count);
 
             // Mọi file .cs sinh ra biên dịch cùng nhau: mọi AccessDB, MyLog, DBcommon mà Business gọi đều có
             Assert.Equal((2 + 2 + 2 + 3 + 2 + 2) + " files\n", CompileErrors(dir, "Business", "UserCode", "App_Code", "SYSTEM", "WinForm", "DesktopController"));
+        }
+
+        // Bảng tbChiTiet (bí danh tbCT): khóa chính A, B; hai khóa ngoại; có ViTriRec, có STT nếu withSTT
+        private static Table ChiTiet(bool withSTT)
+        {
+            Table table = new Table();
+            table.Name = "tbChiTiet";
+            table.ProgrammaticAlias = "tbCT";
+            Column a = RuleTests.Col("A", "int", true), b = RuleTests.Col("B", "nvarchar"), maCha = RuleTests.Col("MaCha", "int"), maLoai = RuleTests.Col("MaLoai", "int");
+            table.Columns.AddRange(new object[] { a, b, maCha, maLoai, RuleTests.Col("ViTriRec", "int"), RuleTests.Col("Hidden", "bit") });
+            if (withSTT) table.Columns.Add(RuleTests.Col("STT", "int"));
+            table.PrimaryKeys.AddRange(new object[] { a, b });
+            table.ForeignKeys.Add("FK_ChiTiet_Cha", new ArrayList(new object[] { maCha }));
+            table.ForeignKeys.Add("FK_ChiTiet_Loai", new ArrayList(new object[] { maLoai }));
+            return table;
+        }
+
+        // Sinh lớp Business của bảng như Generator: runProcee, CreatBLCalssMy, deleteStore
+        private static string WriteBusiness(string dir, Table table)
+        {
+            PrVar.runProcee(table, 2);
+            CsGenerator.CreatBLCalssMy(table, "Sample", GenerateRun.PathOf(dir, "Business", ""), 2);
+            PrVar.deleteStore();
+            return GenerateRun.Read(dir, "Business", "Cls_CT.cs");
+        }
+
+        [Fact]
+        public void BusinessClass_TwoKeysTwoForeignKeysSttAndViTriRec_CompilesAndSendsValuesAsParameters()
+        {
+            string dir = GenerateRun.Run(Utility.KindGenerate.Class);
+            string code = WriteBusiness(dir, ChiTiet(true));
+
+            Assert.Contains("public Cls_CT()", code);
+            Assert.Contains("SqlDbType.Int).Value = key_A;", code);
+            Assert.Contains("SqlDbType.NVarChar).Value = key_B;", code);
+            Assert.Contains("\"SELECT Max(ViTriRec) From tbChiTiet where MaCha=@MaCha\"", code);
+            Assert.Contains("sqlComm.Parameters.Add(\"@MaCha\", SqlDbType.Int).Value = int.Parse(MaCha);", code);
+            Assert.Equal((3 + 2 + 3) + " files\n", CompileErrors(dir, "Business", "App_Code", "SYSTEM"));
+
+            // Lớp theo kiểu Enterprise Library: hàm tạo cùng tên lớp, có using của SqlClient
+            string other = Path.Combine(dir, "ent_");
+            Table table = ChiTiet(true);
+            PrVar.runProcee(table, 2);
+            CsGenerator.CreatBLCalss(table, "Sample", other, 2);
+            PrVar.deleteStore();
+            string ent = File.ReadAllText(other + "Cls_CT.cs");
+            Assert.Contains("public Cls_CT()", ent);
+            Assert.Contains("using System.Data.SqlClient;", ent);
         }
 
         [Fact]
@@ -68,6 +120,14 @@ namespace GenBLLayer.Tests
             Assert.Contains("public OleDbConnection get_Conn()", GenerateRun.Read(dir, "SYSTEM", "AccessDB.cs"));
             Assert.False(File.Exists(GenerateRun.PathOf(dir, "App_Code", "AccessDB.cs")));
             Assert.Equal((2 + 2 + 3) + " files\n", CompileErrors(dir, "Business", "App_Code", "SYSTEM"));
+
+            // Bảng hai khóa chính, hai khóa ngoại, có ViTriRec mà không có STT
+            string code = WriteBusiness(dir, ChiTiet(false));
+            Assert.Contains("_Update =\"UPDATE tbChiTiet SET B=@B,MaCha=@MaCha,MaLoai=@MaLoai,ViTriRec=@ViTriRec,Hidden=@Hidden WHERE A=@A AND B=@B\";", code);
+            Assert.Contains("_Delete =\"DELETE * FROM tbChiTiet WHERE A=@A AND B=@B\";", code);
+            Assert.Contains("\"SELECT Max(ViTriRec) FROM tbChiTiet\"", code);
+            Assert.Contains("\"SELECT Max(ViTriRec)+1 From tbChiTiet where MaCha=@MaCha\"", code);
+            Assert.Equal((3 + 2 + 3) + " files\n", CompileErrors(dir, "Business", "App_Code", "SYSTEM"));
         }
     }
 }

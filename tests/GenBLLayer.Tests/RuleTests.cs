@@ -10,7 +10,7 @@ namespace GenBLLayer.Tests
     // Các quy tắc mà mọi generator dựa vào: kiểu dữ liệu của cột và giá trị PrVar của bảng.
     public class RuleTests
     {
-        private static Column Col(string name, string type, bool identity = false)
+        internal static Column Col(string name, string type, bool identity = false)
         {
             Column column = new Column();
             column.Name = name;
