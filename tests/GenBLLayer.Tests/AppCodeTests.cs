@@ -91,7 +91,8 @@ namespace GenBLLayer.Tests
         public void BusinessClass_TwoKeysTwoForeignKeysSttAndViTriRec_CompilesAndSendsValuesAsParameters()
         {
             string dir = GenerateRun.Run(Utility.KindGenerate.Class);
-            string code = WriteBusiness(dir, ChiTiet(true));
+            Table table = ChiTiet(true);
+            string code = WriteBusiness(dir, table);
 
             Assert.Contains("public Cls_CT()", code);
             Assert.Contains("SqlDbType.Int).Value = key_A;", code);
@@ -102,7 +103,6 @@ namespace GenBLLayer.Tests
 
             // Lớp theo kiểu Enterprise Library: hàm tạo cùng tên lớp, có using của SqlClient
             string other = Path.Combine(dir, "ent_");
-            Table table = ChiTiet(true);
             PrVar.runProcee(table, 2);
             CsGenerator.CreatBLCalss(table, "Sample", other, 2);
             PrVar.deleteStore();
