@@ -17,21 +17,21 @@ namespace GenBLLayer
             // Access: Business và DBcommon lấy kết nối từ Library.AccessDB của SYSTEM
             if (Utility.kindData == Utility.KindData.MS_SQLServer)
             {
-                StreamWriter streamWriter = new StreamWriter(path + "AccessDB.cs");
-                CreatCl_AccessDB(targetNamespace, streamWriter);
-                streamWriter.Flush();
-                streamWriter.Close();
+                StreamWriter accessDBWriter = new StreamWriter(path + "AccessDB.cs");
+                CreatCl_AccessDB(targetNamespace, accessDBWriter);
+                accessDBWriter.Flush();
+                accessDBWriter.Close();
             }
-            StreamWriter streamWriter2 = new StreamWriter(path + "Log_DB.cs");
-            CreatCl_Log_DB(streamWriter2);
-            streamWriter2.Flush();
-            streamWriter2.Close();
+            StreamWriter logWriter = new StreamWriter(path + "Log_DB.cs");
+            CreatCl_Log_DB(logWriter);
+            logWriter.Flush();
+            logWriter.Close();
             if (Utility.kindData == Utility.KindData.MS_ACCESS)
             {
-                StreamWriter streamWriter3 = new StreamWriter(path + "DBcommon.cs");
-                CreatCl_DBcommon(targetNamespace, streamWriter3);
-                streamWriter3.Flush();
-                streamWriter3.Close();
+                StreamWriter dbCommonWriter = new StreamWriter(path + "DBcommon.cs");
+                CreatCl_DBcommon(targetNamespace, dbCommonWriter);
+                dbCommonWriter.Flush();
+                dbCommonWriter.Close();
             }
         }
 

@@ -13,22 +13,22 @@ namespace GenBLLayer
 
         internal static void CreatPathSYS(string targetNamespace, string path)
         {
-            StreamWriter streamWriter = new StreamWriter(path + "AccessDB.cs");
-            CreatCl_Connect(streamWriter);
-            streamWriter.Flush();
-            streamWriter.Close();
-            StreamWriter streamWriter2 = new StreamWriter(path + "common.cs");
-            CreatCl_Common(streamWriter2);
-            streamWriter2.Flush();
-            streamWriter2.Close();
-            StreamWriter streamWriter3 = new StreamWriter(path + "FormatDate.cs");
-            CreatCl_ProcessDate(streamWriter3);
-            streamWriter3.Flush();
-            streamWriter3.Close();
-            StreamWriter streamWriter4 = new StreamWriter(path + "ParaConnect.xml");
-            CreatCl_ParaConnect(streamWriter4);
-            streamWriter4.Flush();
-            streamWriter4.Close();
+            StreamWriter accessDBWriter = new StreamWriter(path + "AccessDB.cs");
+            CreatCl_Connect(accessDBWriter);
+            accessDBWriter.Flush();
+            accessDBWriter.Close();
+            StreamWriter commonWriter = new StreamWriter(path + "common.cs");
+            CreatCl_Common(commonWriter);
+            commonWriter.Flush();
+            commonWriter.Close();
+            StreamWriter formatDateWriter = new StreamWriter(path + "FormatDate.cs");
+            CreatCl_ProcessDate(formatDateWriter);
+            formatDateWriter.Flush();
+            formatDateWriter.Close();
+            StreamWriter paraConnectWriter = new StreamWriter(path + "ParaConnect.xml");
+            CreatCl_ParaConnect(paraConnectWriter);
+            paraConnectWriter.Flush();
+            paraConnectWriter.Close();
         }
 
         private static void CreatCl_Connect(StreamWriter streamWriter)
