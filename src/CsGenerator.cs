@@ -1873,7 +1873,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t/// Thực hiện update dữ liệu.");
                 streamWriter.WriteLine("\t\t/// </summary>");
                 streamWriter.WriteLine("\t\t/// <returns></returns>");
-                string strPara = string.Empty; ;
+                string strPara = string.Empty;
                 foreach (Column columPK in table.PrimaryKeys)
                 {
                     strPara += ",string Key_" + columPK.Name + "_Old,string Key_" + columPK.Name + "_New";
@@ -1928,7 +1928,7 @@ namespace GenBLLayer
                 streamWriter.WriteLine("\t\t\tsqlComm.CommandType = CommandType.StoredProcedure;");
                 streamWriter.WriteLine("\t\t\ttry");
                 streamWriter.WriteLine("\t\t\t{");
-                int urle2 = 0;
+                int columnIndex = 0;
                 foreach (Column colum in table.Columns)
                 {
                     if (table.PrimaryKeys.Contains(colum))
@@ -1947,11 +1947,11 @@ namespace GenBLLayer
                             streamWriter.WriteLine("\t\t\t\tsqlComm.Parameters.Add(\"@" + colum.Name + "\", SqlDbType." + Utility.GetDBTypeCol(colum) + ").Value = " + colum.Name + "_find;");
                         }
                     }
-                    if (urle2 == table.Columns.Count - 1)
+                    if (columnIndex == table.Columns.Count - 1)
                     {
                         streamWriter.WriteLine("\t\t\t\tsqlComm.Parameters.Add(\"@" + colum.Name + "\", SqlDbType." + Utility.GetDBTypeCol(colum) + ").Value = " + colum.Name + ";");
                     }
-                    urle2++;
+                    columnIndex++;
                 }
                 //end======
                 streamWriter.WriteLine("\t\t        con.Open();");
