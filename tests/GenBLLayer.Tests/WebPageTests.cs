@@ -3,7 +3,7 @@ using Xunit;
 
 namespace GenBLLayer.Tests
 {
-    // Các trang web của chế độ Both (issue 6)
+    // Các trang web của chế độ Both
     public class WebPageTests
     {
         [Fact]
